@@ -94,5 +94,32 @@ namespace Neural
             siec = Ucz(Ar, D, ee);
             Ee = ee;
         }
+
+        private void button3_Click(object sender, EventArgs e)
+        {
+            using (StreamWriter sw = new StreamWriter(textBox11.Text))
+            {
+                Input.Error_do_pl(sw, Ee);
+            }
+        }
+
+        private void button4_Click(object sender, EventArgs e)
+        {
+            double b = Liczba(textBox5);
+            List<List<double>> wyn = new List<List<double>>();
+            siec.do_Pl(D, Ar, wyn, Funkcje(b)[0], Liczba(textBox7), b);
+            richTextBox1.AppendText("Błąd testu: " + Input.Ape(wyn, int.Parse(textBox2.Text)) + "\n");
+        }
+
+        private void button5_Click(object sender, EventArgs e)
+        {
+            double b = Liczba(textBox5);
+            List<List<double>> wyn = new List<List<double>>();
+            siec.wynn(D, Ar, wyn, Funkcje(b)[0], Liczba(textBox7), b);
+            foreach (List<double> w in wyn)
+            {
+                richTextBox1.AppendText(string.Join(" ", w) + "\n");
+            }
+        }
     }
 }

@@ -1,7 +1,9 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Neurall;
 using Xunit;
 
 namespace Neural.Tests
@@ -104,6 +106,49 @@ namespace Neural.Tests
             Assert.Equal(form.Ee.Select(e => e.ToString()), Shown());
             // Only learnDIST moves each neuron's b and gamma.
             Assert.All(form.siec.network.SelectMany(l => l), n => Assert.True(n.b != 2 && n.gamma != 2));
+        }
+
+        [Fact]
+        public void SaveWritesOneDotDecimalLinePerEpoch()
+        {
+            Load(Xor);
+            Train("0", "2", false);
+            Set("textBox11", Path.Combine(dir, "error.txt"));
+            Click("button3");
+
+            string[] lines = File.ReadAllLines(Path.Combine(dir, "error.txt"));
+            Assert.Equal(form.Ee.Count, lines.Length);
+            for (int i = 0; i < lines.Length; i++)
+            {
+                Assert.DoesNotContain(",", lines[i]);
+                string[] fields = lines[i].Split(' ');
+                Assert.Equal(i.ToString(), fields[0]);
+                Assert.Equal(form.Ee[i], double.Parse(fields[1], CultureInfo.InvariantCulture), 1e-12);
+            }
+        }
+
+        [Fact]
+        public void TestShowsTheMeanErrorOfTheTrainedNetworkOnNewlyLoadedData()
+        {
+            Load(Xor);
+            Train("0", "2", false);
+            Siec trained = form.siec;
+            Load("0 1 0\n1 1 1\n");
+            Click("button4");
+
+            Assert.Same(trained, form.siec);
+            double expected = form.Ar.Select((r, i) => Math.Abs(trained.Output(r.ToArray(), Neuron.function, 1, 0)[0] - form.D[i][0])).Sum() / 2;
+            Assert.Equal(expected, double.Parse(Shown().Single().Split(':')[1]), 1e-12);
+        }
+
+        [Fact]
+        public void ClassifyShowsEachRowWithItsLabel()
+        {
+            Load(Xor);
+            Train("0", "2", false);
+            Click("button5");
+
+            Assert.Equal(new[] { "0 0 0", "0 1 1", "1 0 1", "1 1 0" }, Shown());
         }
     }
 }
