@@ -313,9 +313,11 @@ namespace Neurall
                     }
                 }
                 if (t == 0)
+                {
                     item.CopyTo(pom);
-                lz.Add(pom.ToList<double>());
-                test.Add(pom.ToList<double>());
+                    lz.Add(pom.ToList<double>());
+                    test.Add(pom.ToList<double>());
+                }
             }
             return lz;
         }

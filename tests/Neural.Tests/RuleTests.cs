@@ -86,5 +86,17 @@ namespace Neural.Tests
             s.network[0][1].W = new[] { 0.1, 0 };
             Assert.Equal(0.025, s.E(new[] { 1, 0 }, new[] { 1.0, -1 }, (net, lambda) => net, 1, 0), 12);
         }
+
+        [Fact]
+        public void ZbTreCrossLeavesOutTheFoldsRows()
+        {
+            List<List<double>> all = Rows(new[] { 1.0, 2, -1, 0 }, new[] { 3.0, 4, -1, 1 }, new[] { 5.0, 6, -1, 0 }, new[] { 7.0, 8, -1, 1 });
+            List<List<double>> test = new List<List<double>>();
+            List<List<double>> training = Input.ZbTreCross(all, Rows(new[] { 1.0, 2, -1, 0 }, new[] { 5.0, 6, -1, 0 }), test);
+
+            double[][] expected = { new[] { 3.0, 4, -1, 1 }, new[] { 7.0, 8, -1, 1 } };
+            Assert.Equal(expected, training.Select(r => r.ToArray()));
+            Assert.Equal(expected, test.Select(r => r.ToArray()));
+        }
     }
 }
