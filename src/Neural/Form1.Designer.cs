@@ -61,6 +61,7 @@ namespace Neural
             this.button3 = new System.Windows.Forms.Button();
             this.button4 = new System.Windows.Forms.Button();
             this.button5 = new System.Windows.Forms.Button();
+            this.button6 = new System.Windows.Forms.Button();
             this.richTextBox1 = new System.Windows.Forms.RichTextBox();
             this.SuspendLayout();
             // 
@@ -363,12 +364,22 @@ namespace Neural
             this.button5.UseVisualStyleBackColor = true;
             this.button5.Click += new System.EventHandler(this.button5_Click);
             // 
+            // button6
+            // 
+            this.button6.Location = new System.Drawing.Point(170, 565);
+            this.button6.Name = "button6";
+            this.button6.Size = new System.Drawing.Size(200, 23);
+            this.button6.TabIndex = 33;
+            this.button6.Text = "Walidacja krzyżowa";
+            this.button6.UseVisualStyleBackColor = true;
+            this.button6.Click += new System.EventHandler(this.button6_Click);
+            // 
             // richTextBox1
             // 
             this.richTextBox1.Location = new System.Drawing.Point(390, 12);
             this.richTextBox1.Name = "richTextBox1";
             this.richTextBox1.Size = new System.Drawing.Size(380, 576);
-            this.richTextBox1.TabIndex = 33;
+            this.richTextBox1.TabIndex = 34;
             // 
             // Form1
             // 
@@ -376,6 +387,7 @@ namespace Neural
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(784, 600);
             this.Controls.Add(this.richTextBox1);
+            this.Controls.Add(this.button6);
             this.Controls.Add(this.button5);
             this.Controls.Add(this.button4);
             this.Controls.Add(this.button3);
@@ -451,6 +463,7 @@ namespace Neural
         private System.Windows.Forms.Button button3;
         private System.Windows.Forms.Button button4;
         private System.Windows.Forms.Button button5;
+        private System.Windows.Forms.Button button6;
         private System.Windows.Forms.RichTextBox richTextBox1;
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Neurall;
 
@@ -120,6 +121,34 @@ namespace Neural
             {
                 richTextBox1.AppendText(string.Join(" ", w) + "\n");
             }
+        }
+
+        /// <summary>
+        /// Ten-fold cross-validation of the window's settings on copies of the loaded rows with their
+        /// answers appended; the loaded data and the trained network stay as they are.
+        /// </summary>
+        private void button6_Click(object sender, EventArgs e)
+        {
+            int licz = int.Parse(textBox2.Text);
+            double b = Liczba(textBox5);
+            List<List<double>> wszystkie = Ar.ConvertAll(w => new List<double>(w));
+            Input.AddClass(wszystkie, D);
+            // Randd2 consumes its list and the folds lose their answers below, so it takes copies.
+            List<double> bledy = new List<double>();
+            foreach (List<List<double>> test in Input.Randd2(wszystkie.ConvertAll(w => new List<double>(w))))
+            {
+                List<List<double>> uczace = Input.ZbTreCross(wszystkie, test, new List<List<double>>());
+                int[][] du = Input.Create_d(uczace, licz);
+                int[][] dt = Input.Create_d(test, licz);
+                Input.RemClass(uczace, licz);
+                Input.RemClass(test, licz);
+                Siec s = Ucz(uczace, du, new List<double>());
+                List<List<double>> wyn = new List<List<double>>();
+                s.do_Pl(dt, test, wyn, Funkcje(b)[0], Liczba(textBox7), b);
+                bledy.Add(Input.Ape(wyn, licz));
+                richTextBox1.AppendText("Podzbiór " + bledy.Count + ": " + bledy.Last() + "\n");
+            }
+            richTextBox1.AppendText("Średni błąd: " + bledy.Average() + "\n");
         }
     }
 }

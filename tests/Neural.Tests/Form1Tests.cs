@@ -150,5 +150,31 @@ namespace Neural.Tests
 
             Assert.Equal(new[] { "0 0 0", "0 1 1", "1 0 1", "1 1 0" }, Shown());
         }
+
+        [Fact]
+        public void CrossValidationShowsTenFoldErrorsAndKeepsDataAndNetwork()
+        {
+            Load(string.Concat(Enumerable.Range(0, 40).Select(i =>
+                (i / 10.0).ToString(CultureInfo.InvariantCulture) + " " + i % 5 + " " + (i < 20 ? 1 : 0) + "\n")));
+            Train("0", "2", false, it: "10");
+            Siec trained = form.siec;
+            double[][] weights = trained.network.SelectMany(l => l).Select(n => n.W.ToArray()).ToArray();
+            double[][] rows = form.Ar.Select(r => r.ToArray()).ToArray();
+            Set("textBox10", "100");
+            Click("button6");
+
+            string[] shown = Shown();
+            Assert.Equal(11, shown.Length);
+            double[] errors = shown.Take(10).Select((l, i) =>
+            {
+                Assert.StartsWith("Podzbiór " + (i + 1) + ": ", l);
+                return double.Parse(l.Split(':')[1]);
+            }).ToArray();
+            Assert.StartsWith("Średni błąd: ", shown[10]);
+            Assert.Equal(errors.Average(), double.Parse(shown[10].Split(':')[1]), 1e-12);
+            Assert.Same(trained, form.siec);
+            Assert.Equal(weights, trained.network.SelectMany(l => l).Select(n => n.W));
+            Assert.Equal(rows, form.Ar.Select(r => r.ToArray()));
+        }
     }
 }
