@@ -16,8 +16,9 @@ namespace Neurall
             {
 
                 // Trimming first stops leading or trailing blanks from producing empty tokens. An
-                // empty line still yields one empty token, which Double.Parse rejects.
+                // empty line, such as a trailing one, holds no sample and is skipped.
                 str = str.Trim();
+                if (str == "") continue;
                 string[] strNum = System.Text.RegularExpressions.Regex.Split(str,regex);
                 List<double> liNum = new List<double>();
                 for (int i = 0; i < strNum.Length; i++)

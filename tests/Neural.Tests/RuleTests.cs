@@ -21,10 +21,10 @@ namespace Neural.Tests
         public void InputParsesRowsAndTakesAnswers()
         {
             List<List<double>> ar = new List<List<double>>();
-            Input.Wczytaj(new StreamReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(" 1.5  2\t3.7 \n4 5 0.2\n"))), ar);
+            // Blank lines, a trailing one among them, hold no sample.
+            Input.Wczytaj(new StreamReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(" 1.5  2\t3.7 \n\n4 5 0.2\n \n"))), ar);
             Assert.Equal(new[] { new[] { 1.5, 2, 3.7 }, new[] { 4, 5, 0.2 } }, ar.Select(r => r.ToArray()));
             Assert.Equal(new[] { new[] { 2, 3 }, new[] { 5, 0 } }, Input.Create_d(ar, 2));
-            Assert.Throws<FormatException>(() => Input.Wczytaj(new StreamReader(new MemoryStream(new byte[] { 10 })), ar));
 
             List<int> s = new List<int> { 9 };
             Input.Arch(s, "4, 3,1");
