@@ -115,13 +115,13 @@ namespace Neurall {
                 if (W[i] == 0) W[i] = 0.000000001;
                 first += Math.Log(Math.Abs(W[i])) * Math.Pow(Math.Abs(W[i]), b);
             }
-            first = t * Math.Pow(Math.Pow(normm(W, b, gamma), gamma), t) * first;
+            first = t * Math.Pow(Math.Pow(normm(W, b, gamma), gamma), t - 1) * first;
             double second = 0;double zero = 0;
             for (int i = 0; i < input.Length - 1; i++) {
                 if (input[i] == 0) input[i] = 0.000000001;
                 second += Math.Log(Math.Abs(input[i])) * Math.Pow(Math.Abs(input[i]), b);
             }
-            second = t * Math.Pow(Math.Pow(normm(input, b, gamma), gamma), t) * second;
+            second = t * Math.Pow(Math.Pow(normm(input, b, gamma), gamma), t - 1) * second;
             double third = 0;double first1=0;
             for (int i = 0; i < input.Length - 1; i++) {
                 if (input[i] == W[i]) input[i] += 0.000000001;
@@ -129,7 +129,7 @@ namespace Neurall {
                 ple = Math.Log(Math.Abs(W[i] - input[i]));
                 first1 += ple * Math.Pow(Math.Abs(W[i] - input[i]), b);
             }
-            third = t * Math.Pow(Math.Pow(odl(W, input, b, gamma), gamma), t) * first1;
+            third = t * Math.Pow(Math.Pow(odl(W, input, b, gamma), gamma), t - 1) * first1;
             ppp = first - third + second;
             return first - third + second;
         }
@@ -140,10 +140,10 @@ namespace Neurall {
             double wynik = 0;
             // gamma must be nonzero; otherwise po and the leading factor become infinite.
             double po = 1 / gamma;
-            double second1 = Math.Pow(normm(input, b, gamma), po);
-            double first1 = Math.Pow(normm(W, b, gamma), po);
-            double pod1 = Math.Pow(odl(W, input, b, gamma), po);
-            // The small offsets keep each Log finite when a norm is zero.
+            double second1 = Math.Pow(normm(input, b, gamma), gamma);
+            double first1 = Math.Pow(normm(W, b, gamma), gamma);
+            double pod1 = Math.Pow(odl(W, input, b, gamma), gamma);
+            // The small offsets keep each Log finite when a sum is zero.
             if (first1 == 0) first1 = first1 + 0.00000001;
             if (second1 == 0) second1 = second1 + 0.00000001;
             if (pod1 == 0) pod1 = pod1 + 0.00000001;

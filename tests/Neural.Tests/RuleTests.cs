@@ -79,6 +79,22 @@ namespace Neural.Tests
         }
 
         [Fact]
+        public void DistanceDerivativesMatchTheSlopesOfDNetInBAndGamma()
+        {
+            double[] w = { 0.7, -1.3, 0.4 }, x = { 0.2, 0.9, -1 };
+            Func<double, double, double> dnet = (b, gamma) =>
+            {
+                Neuron m = new Neuron(3, 1, b, gamma);
+                m.W = w.ToArray();
+                return m.DNet(x);
+            };
+            Neuron n = new Neuron(3, 1, 2.5, 1.7);
+            n.W = w.ToArray();
+            Assert.Equal((dnet(2.5 + 1e-6, 1.7) - dnet(2.5 - 1e-6, 1.7)) / 2e-6, n.pochB(x.ToArray()), 6);
+            Assert.Equal((dnet(2.5, 1.7 + 1e-6) - dnet(2.5, 1.7 - 1e-6)) / 2e-6, n.pochGam(x.ToArray()), 6);
+        }
+
+        [Fact]
         public void ErrorIsHalfTheSummedSquares()
         {
             Siec s = new Siec(1, new List<int> { 2 }, new List<int> { 2 }, 1, 0, 0);
