@@ -55,7 +55,7 @@ namespace Neurall
         public static void dodaj()
         {
             string sciezka = @"E:\work\project\26.04.09\NeuralN\dane\Error.txt";
-            FileStream fs = new FileStream(sciezka, FileMode.Create, FileAccess.ReadWrite);
+            FileStream fs = new FileStream(sciezka, FileMode.OpenOrCreate, FileAccess.ReadWrite);
             StreamWriter sw = new StreamWriter(fs);
             StreamReader sr = new StreamReader(fs);
                  for (int i = 0; i < 19227; i++)
@@ -64,7 +64,7 @@ namespace Neurall
                  }
              for (int i = 19227; i < 19999; i++)
              {
-                 sw.WriteLine("19226 0.00303816479957241");
+                 sw.WriteLine(i.ToString() + " 0.00303816479957241");
              }
              sw.Close();
              sr.Close();
