@@ -198,9 +198,9 @@ namespace Neurall
         }
         /// <summary>
         /// Consumes ll and returns ten folds: nine of floor(Count/10) rows and one built from what
-        /// remains. For example, 105 rows give nine folds of 10 and a tenth of 14, and one row
-        /// stays in ll. With fewer than 10 rows jjj is 0, the break is never reached and Next is
-        /// eventually called with a negative bound.
+        /// remains. For example, 105 rows give nine folds of 10 and a tenth of 15. With fewer than
+        /// 10 rows jjj is 0, the break is never reached and Next is eventually called with a
+        /// negative bound.
         /// </summary>
         public static List<List<List<double>>> Randd2(List<List<double>> ll)
         {
@@ -250,6 +250,8 @@ namespace Neurall
                     ll.Insert(i, pom2);
                     llista.Add(a);
                 }
+                llista.AddRange(ll);
+                ll.Clear();
                 llListList.Add(llista);
             return llListList;
         }
