@@ -138,8 +138,7 @@ namespace Neurall {
         /// </summary>
         public double pochGam(double[] input) {
             double wynik = 0;
-            // gamma must be nonzero; otherwise po and the leading factor become infinite.
-            double po = 1 / gamma;
+            // gamma must be nonzero; otherwise the leading factor becomes infinite.
             double second1 = Math.Pow(normm(input, b, gamma), gamma);
             double first1 = Math.Pow(normm(W, b, gamma), gamma);
             double pod1 = Math.Pow(odl(W, input, b, gamma), gamma);
