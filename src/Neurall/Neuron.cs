@@ -18,7 +18,7 @@ namespace Neurall {
                 for (int i = 0; i < n; i++)
                 {
                     j++;
-                    Random r = new Random(Convert.ToInt32(DateTime.UtcNow.Millisecond + j * i + kk));
+                    Random r = new Random(DateTime.UtcNow.Millisecond + j * i + kk);
                     this.W[i] = r.NextDouble();
                     this.W[i] = this.W[i] / 2;
                 }
@@ -55,13 +55,12 @@ namespace Neurall {
         /// 5 + 0 - 5 = w.
         /// </summary>
         public double DNet(double[] inputx) {
-            double[] pom = new double[W.Length];
             return -inputx[inputx.Length - 1] * W[W.Length - 1] + normm(W, b, gamma) + normm(inputx, b, gamma) - odl(W, inputx, b, gamma);
         }
 
         private static double odl(double[] W, double[] inputx, double b, double gamma) {
             double g = 1;
-            double c = 0,d=0;
+            double d = 0;
             for (int i = 0; i < inputx.Length-1; i++) {
                 d += Math.Pow(Math.Abs(W[i] - inputx[i]), b);
             }
@@ -71,7 +70,7 @@ namespace Neurall {
         }
         private static double normm(double[] W, double b,double gamma) {
             double g=0;
-            double c=0,d=0;
+            double d = 0;
             for (int i = 0; i < W.Length-1; i++) {
                 d += Math.Pow(Math.Abs(W[i]), b);
             }
@@ -84,7 +83,6 @@ namespace Neurall {
         /// </summary>
         public double pochCzesc(double[] input, int ind) {
             double pom = 0;double wynik=0;
-            double[] pom2 = new double[W.Length];
             double pp = 1;double pp1 = 1;
             if (W[ind] < 0) pp1 = -1;
             if (W[ind] < input[ind]) pp = -1;
@@ -108,7 +106,7 @@ namespace Neurall {
         public double pochB(double[] input) {
             double t = 1;
             if (gamma != 0) t = 1 / gamma;
-            double first = 0;double ppp = 0;
+            double first = 0;
             for (int i = 0; i < W.Length - 1; i++) {
                 // Zeros are nudged so Log stays finite. This writes into W itself, and the loops
                 // below likewise change the caller's input array.
@@ -116,7 +114,7 @@ namespace Neurall {
                 first += Math.Log(Math.Abs(W[i])) * Math.Pow(Math.Abs(W[i]), b);
             }
             first = t * Math.Pow(Math.Pow(normm(W, b, gamma), gamma), t - 1) * first;
-            double second = 0;double zero = 0;
+            double second = 0;
             for (int i = 0; i < input.Length - 1; i++) {
                 if (input[i] == 0) input[i] = 0.000000001;
                 second += Math.Log(Math.Abs(input[i])) * Math.Pow(Math.Abs(input[i]), b);
@@ -125,12 +123,10 @@ namespace Neurall {
             double third = 0;double first1=0;
             for (int i = 0; i < input.Length - 1; i++) {
                 if (input[i] == W[i]) input[i] += 0.000000001;
-                double ple;
-                ple = Math.Log(Math.Abs(W[i] - input[i]));
+                double ple = Math.Log(Math.Abs(W[i] - input[i]));
                 first1 += ple * Math.Pow(Math.Abs(W[i] - input[i]), b);
             }
             third = t * Math.Pow(Math.Pow(odl(W, input, b, gamma), gamma), t - 1) * first1;
-            ppp = first - third + second;
             return first - third + second;
         }
         /// <summary>
@@ -260,12 +256,11 @@ namespace Neurall {
             return Math.Log((1 + Math.Exp(1 * net + b)) / (1 + Math.Exp(1 * net - b))) / (2 * b);
         }
         /// <summary>
-        /// Uses -net and is not divided by 2b, so it falls from 2b toward 0 as net grows. The
-        /// explicit base is e to double precision.
+        /// Uses -net and is not divided by 2b, so it falls from 2b toward 0 as net grows.
         /// </summary>
         public static double function2Non(double net, double b)
         {
-            return Math.Log((1 + Math.Exp(-net + b)) / (1 + Math.Exp(-net - b)), 2.7182818284590453) ;
+            return Math.Log((1 + Math.Exp(-net + b)) / (1 + Math.Exp(-net - b)), Math.E) ;
         }
         public static double poch2(double net, double b) {
             double a = Math.Exp(1 * net - b);
