@@ -12,7 +12,7 @@ namespace Neurall
         public Neuron[][] network
         {
             set { Network = value; }
-            get { return (Neuron[][])Network; }
+            get { return Network; }
         }
 
         /// <summary>
@@ -280,8 +280,7 @@ namespace Neurall
         public double E(int[] d, double[] inputx, Func<double, double, double> fun, double lambda, double b)
         {
             double p = 0;
-            double[] output = new double[network[network.Length - 1].Length];
-            output = Output(inputx, fun, lambda, b);
+            double[] output = Output(inputx, fun, lambda, b);
             for (int i = 0; i < output.Length; i++)
             {
                 p += (output[i] - d[i]) * (output[i] - d[i]);
@@ -297,14 +296,11 @@ namespace Neurall
         public void learn(int[] d, double[] inputx, double a, RichTextBox text, Func<double, double, double> fun, Func<double, double, double> pochodna, double lambda, double b)
         {
             double[] err;
-            int pt = 0;
-            double[] outputy = new double[network[0].Length];
             if (Layers_num > 1)
             {
                 err = new double[network[network.Length - 1].Length];
                 double[][] output = new double[network.Length][];
                 double tablica = 0;
-                int cz = 0;
                 double[][] blad = new double[network.Length][];
                 output[0] = Outputy(inputx, 0, 1, fun, lambda, b);
                 blad[0] = new double[network[0].Length];
@@ -359,7 +355,6 @@ namespace Neurall
                     {
                         network[0][j].W[i] -= (a * blad[0][j] * inputx[i]);
                     }
-                    cz += 1;
                 }
                 for (int p = 1; p < network.Length; ++p)
                 {
@@ -376,9 +371,7 @@ namespace Neurall
             {
                 err = new double[network[0].Length];
                 double[] blad = new double[network[0].Length];
-                pt = 0;
-                outputy = new double[network[0].Length];
-                outputy = Outputy(inputx, 0, 0, fun, lambda, b);
+                double[] outputy = Outputy(inputx, 0, 0, fun, lambda, b);
                 for (int j = 0; j < d.Length; j++)
                 {
                     err[j] = outputy[j] - d[j];
@@ -393,7 +386,6 @@ namespace Neurall
                     {
                         network[0][p].W[z] -= (blad[p] * a * inputx[z]);
                     }
-                    pt += 1;
                 }
             }
            
@@ -408,14 +400,11 @@ namespace Neurall
         public void learnDIST(int[] d, double[] inputx, double a, RichTextBox text, Func<double, double, double> fun, Func<double, double, double> pochodna, double lambda, double b)
         {
             double[] err;
-            int pt = 0;
-            double[] outputy = new double[network[0].Length];
             if (Layers_num > 1)
             {
                 err = new double[network[network.Length - 1].Length];
                 double[][] output = new double[network.Length][];
                 double tablica = 0;
-                int cz = 0;
                 double[][] blad = new double[network.Length][];
                 output[0] = Outputy(inputx, 0, 1, fun, lambda, b);
                 blad[0] = new double[network[0].Length];
@@ -474,7 +463,6 @@ namespace Neurall
                     // 0.1, so it never stays at or near zero after an update. For example
                     // 0.0000005 becomes -0.0999995.
                     if (((network[0][j].gamma < 0.000001) && (network[0][j].gamma > -0.000001))) network[0][j].gamma -= 0.1;
-                    cz += 1;
                 }
                 for (int p = 1; p < network.Length; ++p)
                 {
@@ -496,9 +484,7 @@ namespace Neurall
                 // error times the derivative, and the updates use the raw input.
                 err = new double[network[0].Length];
                 double[] blad = new double[network[0].Length];
-                pt = 0;
-                outputy = new double[network[0].Length];
-                outputy = Outputy(inputx, 0, 0, fun, lambda, b);
+                double[] outputy = Outputy(inputx, 0, 0, fun, lambda, b);
                 for (int j = 0; j < d.Length; j++)
                 {
                     err[j] = outputy[j] - d[j];
@@ -513,12 +499,11 @@ namespace Neurall
                     {
                         network[0][p].W[z] -= (blad[p] * a * Network[0][p].pochCzesc(inputx, z));
                     }
+                    // h is not read: this first pochB call nudges zeros and equal values before the next.
                     double h = Network[0][p].pochB(inputx);
-                    double pg = Network[0][p].pochGam(inputx);
                     network[0][p].b -= 1 * a * blad[p] * Network[0][p].pochB(inputx);
                     network[0][p].gamma -= 1 * a * blad[p] * Network[0][p].pochGam(inputx);
                     if (((network[0][p].gamma < 0.000001) && (network[0][p].gamma > -0.000001))) network[0][p].gamma -= 0.1;
-                    pt += 1;
                 }
             }
         }
