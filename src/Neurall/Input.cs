@@ -113,12 +113,11 @@ namespace Neurall
         /// </summary>
         public static void Arch(List<int> s, string str)
         {
-            var input = str;
-            var things = input.Split(',');
+            var things = str.Split(',');
 
             for (int i = 0; i < things.Length; i++)
             {
-                s.Add(int.Parse(things [i].Trim()));
+                s.Add(int.Parse(things[i].Trim()));
              }
         }
         /// <summary>
@@ -160,7 +159,7 @@ namespace Neurall
         /// </summary>
         public static void Randd(List<List<double>> ll, int[][] dd, int kk)
         {
-            Random r = new Random(Convert.ToInt32(DateTime.UtcNow.Millisecond + kk));
+            Random r = new Random(DateTime.UtcNow.Millisecond + kk);
             // r.Next excludes its upper bound, so i is below Count-1. Removing the last row first
             // therefore leaves index i valid.
             int i = r.Next(0, ll.Count - 1);
@@ -176,7 +175,7 @@ namespace Neurall
 
             for (int j = ll.Count - 2; j >= 0; j--)
             {
-                Random r2 = new Random(Convert.ToInt32(DateTime.UtcNow.Millisecond + kk + j));
+                Random r2 = new Random(DateTime.UtcNow.Millisecond + kk + j);
 
                 // i is below j here, so removing j before i keeps i's position. Inserting at i and
                 // then at j swaps the two rows.
@@ -216,7 +215,7 @@ namespace Neurall
                     for (j = 0; ; )
                     {
                         j++;
-                        Random r = new Random(Convert.ToInt32((DateTime.UtcNow.Millisecond + 3 * j)));
+                        Random r = new Random(DateTime.UtcNow.Millisecond + 3 * j);
 
                         // Each pick is overwritten by the last row and the last slot is removed,
                         // so the picked row leaves ll.
@@ -239,7 +238,7 @@ namespace Neurall
                 while (ll.Count > 1)
                 {
 
-                    Random r = new Random(Convert.ToInt32((DateTime.UtcNow.Millisecond)));
+                    Random r = new Random(DateTime.UtcNow.Millisecond);
 
                     i = r.Next(0, ll.Count - 1);
 
@@ -263,7 +262,7 @@ namespace Neurall
         {
             int j = 0;
             List<List<double>> lla = new List<List<double>>();
-            Random r = new Random(Convert.ToInt32(DateTime.UtcNow.Millisecond + kk));
+            Random r = new Random(DateTime.UtcNow.Millisecond + kk);
 
             int i = r.Next(0, ll.Count - 1);
 
@@ -277,7 +276,7 @@ namespace Neurall
             for (int jj = ll.Count - 2; jj >= 0; jj--)
             {
                 j++;
-                Random r2 = new Random(Convert.ToInt32(DateTime.UtcNow.Millisecond + kk + jj));
+                Random r2 = new Random(DateTime.UtcNow.Millisecond + kk + jj);
 
                 i = r2.Next(0, jj);
 
@@ -335,7 +334,6 @@ namespace Neurall
         {
             List<double>[] i = new List<double>[Ar[0].Count];
             List<double>[] j = new List<double>[Ar[0].Count];
-            double blad = 1.1;
 
             int p = (int)Math.Ceiling(Ar.Count * (Convert.ToDouble(ob)) / 100);
             for (int z = 0; z < Ar[0].Count; z++)
