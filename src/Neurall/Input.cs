@@ -198,7 +198,7 @@ namespace Neurall
         /// <summary>
         /// Consumes ll and returns ten folds: nine of floor(Count/10) rows and one built from what
         /// remains. For example, 105 rows give nine folds of 10 and a tenth of 15. With fewer than
-        /// 10 rows jjj is 0, the break is never reached and Next is eventually called with a
+        /// 10 rows foldSize is 0, the break is never reached and Next is eventually called with a
         /// negative bound.
         /// </summary>
         public static List<List<List<double>>> Randd2(List<List<double>> ll)
@@ -207,11 +207,11 @@ namespace Neurall
             int j=0;
             List<double> a;
             List<double> pom2;
-            List<List<List<double>>> llListList = new List<List<List<double>>>();
-            int jjj = (int)Math.Floor((double)(ll.Count) / 10);
+            List<List<List<double>>> folds = new List<List<List<double>>>();
+            int foldSize = (int)Math.Floor((double)(ll.Count) / 10);
             for (int e = 0; e < 9;e++ )
             {
-                List<List<double>> lllist = new List<List<double>>();
+                List<List<double>> fold = new List<List<double>>();
                     for (j = 0; ; )
                     {
                         j++;
@@ -226,15 +226,15 @@ namespace Neurall
                         ll.RemoveAt(ll.Count - 1);
                         ll.RemoveAt(i);
                         ll.Insert(i, pom2);
-                        lllist.Add(a);
-                        if (j == jjj)
+                        fold.Add(a);
+                        if (j == foldSize)
                         {
                             break;
                         }
                     }
-                llListList.Add(lllist);
+                folds.Add(fold);
             }
-            List<List<double>> llista = new List<List<double>>();
+            List<List<double>> lastFold = new List<List<double>>();
                 while (ll.Count > 1)
                 {
 
@@ -247,12 +247,12 @@ namespace Neurall
                     ll.RemoveAt(ll.Count - 1);
                     ll.RemoveAt(i);
                     ll.Insert(i, pom2);
-                    llista.Add(a);
+                    lastFold.Add(a);
                 }
-                llista.AddRange(ll);
+                lastFold.AddRange(ll);
                 ll.Clear();
-                llListList.Add(llista);
-            return llListList;
+                folds.Add(lastFold);
+            return folds;
         }
         /// <summary>
         /// Shuffles ll in place and returns the rows moved. Once j reaches l the loop index is set
@@ -332,27 +332,27 @@ namespace Neurall
         /// </summary>
         public static void Norm(int ob, List<List<double>> Ar)
         {
-            List<double>[] i = new List<double>[Ar[0].Count];
-            List<double>[] j = new List<double>[Ar[0].Count];
+            List<double>[] lower = new List<double>[Ar[0].Count];
+            List<double>[] upper = new List<double>[Ar[0].Count];
 
             int p = (int)Math.Ceiling(Ar.Count * (Convert.ToDouble(ob)) / 100);
             for (int z = 0; z < Ar[0].Count; z++)
             {
-                i[z] = new List<double>();
-                j[z] = new List<double>();
+                lower[z] = new List<double>();
+                upper[z] = new List<double>();
                 for (int k = 0; k < Ar.Count; k++)
                 {
-                    i[z].Add(Ar[k][z]);
-                    j[z].Add(Ar[k][z]);
+                    lower[z].Add(Ar[k][z]);
+                    upper[z].Add(Ar[k][z]);
                 }
-                i[z].Sort();
-                j[z].Sort();
+                lower[z].Sort();
+                upper[z].Sort();
                 // The bound is inserted at index 0 only so it can be read back below.
-                i[z].Insert(0, i[z][p]);
-                j[z].Insert(0, j[z][Ar.Count - p - 1]);
+                lower[z].Insert(0, lower[z][p]);
+                upper[z].Insert(0, upper[z][Ar.Count - p - 1]);
                 for (int k = 0; k < Ar.Count; k++)
                 {
-                    Ar[k][z] = (Ar[k][z] - i[z][0]) / ((j[z][0]) - i[z][0]);
+                    Ar[k][z] = (Ar[k][z] - lower[z][0]) / ((upper[z][0]) - lower[z][0]);
                 }
             }
         }
