@@ -300,7 +300,7 @@ namespace Neurall
             {
                 err = new double[network[network.Length - 1].Length];
                 double[][] output = new double[network.Length][];
-                double tablica = 0;
+                double suma = 0;
                 double[][] blad = new double[network.Length][];
                 output[0] = Outputy(inputx, 0, 1, fun, lambda, b);
                 blad[0] = new double[network[0].Length];
@@ -330,10 +330,10 @@ namespace Neurall
                     {
                         for (int n = 0; n < network[m + 1].Length; ++n)
                         {
-                            tablica += blad[m + 1][n] * network[m + 1][n].W[l];
+                            suma += blad[m + 1][n] * network[m + 1][n].W[l];
                         }
-                        blad[m][l] = pochodna(Network[m][l].Net(output[m - 1]), lambda) * tablica;
-                        tablica = 0;
+                        blad[m][l] = pochodna(Network[m][l].Net(output[m - 1]), lambda) * suma;
+                        suma = 0;
                     }
                 }
                 // Layer 0 is handled apart from the loop above, because its Net takes the raw
@@ -342,10 +342,10 @@ namespace Neurall
                 {
                     for (int k = 0; k < network[1].Length; k++)
                     {
-                        tablica += blad[1][k] * network[1][k].W[r];
+                        suma += blad[1][k] * network[1][k].W[r];
                     }
-                    blad[0][r] = pochodna(Network[0][r].Net(inputx), lambda) * tablica;
-                    tablica = 0;
+                    blad[0][r] = pochodna(Network[0][r].Net(inputx), lambda) * suma;
+                    suma = 0;
                 }
                 // Weights are updated only after every delta has been computed, so the backward
                 // pass reads weights from before this step.
@@ -404,7 +404,7 @@ namespace Neurall
             {
                 err = new double[network[network.Length - 1].Length];
                 double[][] output = new double[network.Length][];
-                double tablica = 0;
+                double suma = 0;
                 double[][] blad = new double[network.Length][];
                 output[0] = Outputy(inputx, 0, 1, fun, lambda, b);
                 blad[0] = new double[network[0].Length];
@@ -429,25 +429,25 @@ namespace Neurall
                     {
                         for (int n = 0; n < network[m + 1].Length; ++n)
                         {
-                            tablica += blad[m + 1][n] * network[m + 1][n].W[l];
+                            suma += blad[m + 1][n] * network[m + 1][n].W[l];
                             // The extra term adds the upper neuron's b to the error passed back to
                             // unit 0 only, so b is treated as if it belonged to that input
                             // position.
-                            if (l == 0) tablica += blad[m + 1][n] * network[m + 1][n].b;
+                            if (l == 0) suma += blad[m + 1][n] * network[m + 1][n].b;
                         }
-                        blad[m][l] = pochodna(Network[m][l].DNet(output[m - 1]), lambda) * tablica;
-                        tablica = 0;
+                        blad[m][l] = pochodna(Network[m][l].DNet(output[m - 1]), lambda) * suma;
+                        suma = 0;
                     }
                 }
                 for (int r = 0; r < network[0].Length; ++r)
                 {
                     for (int k = 0; k < network[1].Length; k++)
                     {
-                        tablica += blad[1][k] * network[1][k].W[r];
-                        if (r == 0) tablica += blad[1][k] * network[1][k].b;
+                        suma += blad[1][k] * network[1][k].W[r];
+                        if (r == 0) suma += blad[1][k] * network[1][k].b;
                     }
-                    blad[0][r] = pochodna(Network[0][r].DNet(inputx), lambda) * tablica;
-                    tablica = 0;
+                    blad[0][r] = pochodna(Network[0][r].DNet(inputx), lambda) * suma;
+                    suma = 0;
                 }
                 for (int j = 0; j < network[0].Length; ++j)
                 {
